@@ -106,8 +106,9 @@ namespace Xamarin.Forms.Platform.Android
         static void Load(WebView webView, WebNavigationEvent navigationEvent)
         {
             var source = webView.Source;
-            webView.SendNavigating(new WebNavigatingEventArgs(navigationEvent, source, Address(source)));
-            webView.SendNavigated(new WebNavigatedEventArgs(navigationEvent, source, Address(source), WebNavigationResult.Success));
+            var url = Address(source);
+            webView.SendNavigating(new WebNavigatingEventArgs(navigationEvent, source, url));
+            webView.SendNavigated(new WebNavigatedEventArgs(navigationEvent, source, url, WebNavigationResult.Success));
         }
 
         /// <summary>
