@@ -12,11 +12,11 @@ namespace DalvaVo
             // Set before InitializeComponent so XAML bindings resolve against this view model.
             BindingContext = new HomePageVM();
             InitializeComponent();
-            this.Appearing += TasksPage_Appearing;
+            this.Appearing += HomePage_Appearing;
 
 		}
 
-        async void TasksPage_Appearing(object sender, EventArgs e)
+        async void HomePage_Appearing(object sender, EventArgs e)
         {
             // Reloads on every appearance, not just first.
             await ((HomePageVM)this.BindingContext).ReloadPage();
