@@ -23,7 +23,7 @@ namespace DalvaVo
          
 
             TopBar.BackgroundColor = Color.FromHex("#0089CE");
-            var pageInsets = global::Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.SafeAreaInsets(On<global::Xamarin.Forms.PlatformConfiguration.iOS>());
+            var pageInsets = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.SafeAreaInsets(On<Xamarin.Forms.PlatformConfiguration.iOS>());
 
             AbsoluteLayout.SetLayoutFlags(TopBar, AbsoluteLayoutFlags.None);
             // Fixed-pixel bounds: width is ParentLayout's current width, height is the iOS top
